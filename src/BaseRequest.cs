@@ -1,5 +1,5 @@
 using System;
-using Context;
+using static Context;
 using Sfs2X.Requests;
 using System.Collections;
 

@@ -1,7 +1,7 @@
 using System;
 using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
-using Context;
+using static Context;
 /// <summary>
 /// The waiting overlay is shown.
 /// </summary>

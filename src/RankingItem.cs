@@ -1,5 +1,5 @@
 using UnityEngine;
-using Context;
+using static Context;
 using Sfs2X.Entities.Data;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
-using Context;
-using UI;
+using static Context;
 
 public class TopupCardInfo : MonoBehaviour {
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using Sfs2X.Entities;
 using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
-using Context;
+using static Context;
 
 public class TransferItem : MonoBehaviour {
 	[SerializeField]

@@ -4,6 +4,11 @@ using System;
 
 public class WaitingBox : MonoBehaviour {
 	public Action<Hashtable> action;
+	void Awake () {
+		// The scene's box registers itself, hidden until a request shows it.
+		Context.Waiting = this;
+		this.gameObject.SetActive (false);
+	}
 	void Start () {
 		// Anchoring the background to the parent on all four sides with zero offset makes it cover
 		// the parent's area.

@@ -1,0 +1,8 @@
+// Stand-in for the SmartFox client API (not the real library).
+namespace Sfs2X.Entities.Match
+{
+    public interface IMatcher
+    {
+        string Symbol { get; }
+    }
+}
