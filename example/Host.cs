@@ -34,8 +34,20 @@ public class Host
             return;
         }
         Console.WriteLine("> " + line);
-        string[] args = words.Skip(1).ToArray();
-        switch (words[0])
+        try
+        {
+            Run(words[0], words.Skip(1).ToArray());
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("Exception: " + (e is TargetInvocationException ? e.InnerException : e));
+        }
+        Engine.Frame();
+    }
+
+    private void Run(string command, string[] args)
+    {
+        switch (command)
         {
             case "user":
                 _connection.GameServer.SetUser(int.Parse(args[0]), args[1], Variables(args.Skip(2)));
@@ -62,6 +74,9 @@ public class Host
             case "click":
                 Click(args[0], args.Skip(1).ToArray());
                 break;
+            case "press":
+                Press(int.Parse(args[0]), int.Parse(args[1]));
+                break;
             case "type":
                 Type(args[0], string.Join(" ", args.Skip(1)));
                 break;
@@ -75,10 +90,9 @@ public class Host
                 Show(_screen.transform, string.Empty);
                 break;
             default:
-                Console.WriteLine("unknown command: " + words[0]);
+                Console.WriteLine("unknown command: " + command);
                 break;
         }
-        Engine.Frame();
     }
 
     /// <summary>
@@ -172,6 +186,19 @@ public class Host
     }
 
     /// <summary>
+    /// Touches a card of a seat's grid; only a card whose collider is on takes it.
+    /// </summary>
+    private void Press(int seat, int index)
+    {
+        Casino.CasinoCard card = Find<Casino.CasinoCardController>().GetCardContainer(seat).GetCardList()[index];
+        if (card.GetComponent<BoxCollider>().enabled)
+        {
+            card.OnPress(true);
+            card.OnPress(false);
+        }
+    }
+
+    /// <summary>
     /// Sets a UIInput or UISlider field of a component of the open screen, or a static setting.
     /// </summary>
     private void Type(string target, string text)
@@ -243,7 +270,7 @@ public class Host
     /// </summary>
     private static void Show(Transform t, string path)
     {
-        if (!t.gameObject.activeSelf)
+        if (!t.gameObject.activeSelf || t.GetComponent<Casino.CasinoCard>() != null)
         {
             return;
         }
@@ -273,6 +300,11 @@ public class Host
         if (texture != null && texture.mainTexture != null)
         {
             state.Add("texture=" + texture.mainTexture.name);
+        }
+        Casino.UICasinoGrid grid = t.GetComponent<Casino.UICasinoGrid>();
+        if (grid != null)
+        {
+            state.Add("cards=" + string.Join(" ", grid.GetCardList().Select(c => c.sprite.spriteName + (c.sprite.alpha < 1f ? "~" : string.Empty))));
         }
         if (state.Count > 0)
         {

@@ -11,6 +11,12 @@ public abstract class HostTest
 {
     protected readonly Host host = new Host();
 
+    protected HostTest()
+    {
+        Config.logToServer = false;
+        VPConfigUtils.TURN_ON_SUGGESTION = 0;
+    }
+
     protected string Run(params string[] lines)
     {
         StringWriter output = new StringWriter();
@@ -27,6 +33,7 @@ public abstract class HostTest
         {
             Console.SetOut(console);
         }
+        Assert.DoesNotContain("Exception", output.ToString());
         return output.ToString();
     }
 }

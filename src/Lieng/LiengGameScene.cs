@@ -217,6 +217,7 @@ namespace Lieng
 			AvatarController.RepaintAvatar();
 			ChipController.RemoveAllChip();
 			HideChipSpawn();
+			((LiengAvatarController)AvatarController).RepaintDealer();
 
 			((LiengChipController)ChipController).RepaintPot();
 			if (SmartFoxConnection.Connection.LastJoinedRoom != null) {

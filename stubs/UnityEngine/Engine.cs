@@ -135,7 +135,8 @@ namespace UnityEngine
                     }
                     catch (TargetInvocationException e)
                     {
-                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                        // As the engine does, a script's exception is logged and the frame goes on.
+                        Debug.Log("Exception: " + e.InnerException);
                     }
                     return;
                 }

@@ -1,0 +1,91 @@
+using System;
+using UnityEngine;
+
+namespace Casino
+{
+    /// <summary>
+    /// One card: its code (rank from "23456789tjqka", suit from "scdh") and the sprite that shows its
+    /// face, or its back while it is turned down.
+    /// </summary>
+    public class CasinoCard : MonoBehaviour, IComparable<CasinoCard>
+    {
+        private const string Ranks = "23456789tjqka";
+        private const string Suits = "scdh";
+        public const string BackSprite = "back";
+
+        public UISprite sprite;
+        public Action<CasinoCard, bool> onPress;
+        private string _code;
+
+        public int RankCode
+        {
+            get { return Ranks.IndexOf(_code[0]); }
+        }
+
+        public int SuitCode
+        {
+            get { return Suits.IndexOf(_code[1]); }
+        }
+
+        public string GetRankSuit()
+        {
+            return _code;
+        }
+
+        public bool IsFaceUp
+        {
+            get { return sprite.spriteName != BackSprite; }
+        }
+
+        /// <summary>
+        /// Gives the card its code and turns its face up.
+        /// </summary>
+        public void SetCard(string code)
+        {
+            _code = code;
+            sprite.spriteName = code;
+        }
+
+        public void FlipBack()
+        {
+            sprite.spriteName = BackSprite;
+        }
+
+        /// <summary>
+        /// Turns the card over; a card with no code stays on its back.
+        /// </summary>
+        public void FlipCard()
+        {
+            sprite.spriteName = IsFaceUp || _code == null ? BackSprite : _code;
+        }
+
+        public void SetDepth(int depth)
+        {
+            sprite.depth = depth;
+        }
+
+        public void Move(UICasinoGrid grid)
+        {
+            grid.AddAsparent(this);
+        }
+
+        /// <summary>
+        /// The engine calls this when the card is touched and released.
+        /// </summary>
+        public void OnPress(bool isPressed)
+        {
+            if (onPress != null)
+            {
+                onPress(this, isPressed);
+            }
+        }
+
+        /// <summary>
+        /// By rank, then by suit.
+        /// </summary>
+        public virtual int CompareTo(CasinoCard other)
+        {
+            return RankCode != other.RankCode ? RankCode.CompareTo(other.RankCode) : SuitCode.CompareTo(other.SuitCode);
+        }
+    }
+}
