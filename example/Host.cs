@@ -235,7 +235,7 @@ public class Host
 
     /// <summary>
     /// key=value words as an SFSObject: a number is an int, a comma list of numbers an int array,
-    /// another comma list a string array, anything else a string.
+    /// another comma list a string array, anything else a string; "5," is a one-item array.
     /// </summary>
     public static SFSObject Data(IEnumerable<string> pairs)
     {
@@ -243,13 +243,14 @@ public class Host
         foreach (string pair in pairs)
         {
             string[] kv = pair.Split(new[] { '=' }, 2);
-            string[] items = kv[1].Split(',');
+            string[] items = kv[1].TrimEnd(',').Split(',');
+            bool isArray = kv[1].Contains(",");
             int number;
-            if (items.Length > 1 && items.All(s => int.TryParse(s, out number)))
+            if (isArray && items.All(s => int.TryParse(s, out number)))
             {
                 data.PutIntArray(kv[0], items.Select(int.Parse).ToArray());
             }
-            else if (items.Length > 1)
+            else if (isArray)
             {
                 data.PutUtfStringArray(kv[0], items);
             }
@@ -304,7 +305,7 @@ public class Host
         Casino.UICasinoGrid grid = t.GetComponent<Casino.UICasinoGrid>();
         if (grid != null)
         {
-            state.Add("cards=" + string.Join(" ", grid.GetCardList().Select(c => c.sprite.spriteName + (c.sprite.alpha < 1f ? "~" : string.Empty))));
+            state.Add("cards=" + string.Join(" ", grid.GetCardList().Select(c => c.sprite.spriteName + (c.sprite.alpha < 1f ? "~" : string.Empty) + (c is Sam.SAMCard && ((Sam.SAMCard)c).isSelected ? "^" : string.Empty))));
         }
         if (state.Count > 0)
         {

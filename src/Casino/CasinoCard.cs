@@ -17,14 +17,17 @@ namespace Casino
         public Action<CasinoCard, bool> onPress;
         private string _code;
 
+        /// <summary>
+        /// -1 for a card that was never given a code.
+        /// </summary>
         public int RankCode
         {
-            get { return Ranks.IndexOf(_code[0]); }
+            get { return _code == null ? -1 : Ranks.IndexOf(_code[0]); }
         }
 
         public int SuitCode
         {
-            get { return Suits.IndexOf(_code[1]); }
+            get { return _code == null ? -1 : Suits.IndexOf(_code[1]); }
         }
 
         public string GetRankSuit()

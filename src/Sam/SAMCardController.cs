@@ -104,6 +104,8 @@ namespace Sam
 		/// </summary>
 		public void PlayCards (List<SAMCard> cardList)
 		{
+			// The set played last is the one the next play must beat.
+			EvalueResult = new SAMEvalueResult (cardList);
 			history2CardScript.MoveToOtherGrid (this.deckContainerScript);
 			deckContainerScript.Reposition ();
 			history1CardScript.MoveToOtherGrid (history2CardScript);

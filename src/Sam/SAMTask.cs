@@ -1,0 +1,10 @@
+namespace Sam
+{
+	/// <summary>
+	/// The "task" of a room command.
+	/// </summary>
+	public class SAMTask
+	{
+		public const int CALL_SAM = 1;
+	}
+}
