@@ -21,11 +21,6 @@ public class Host
         Screens.RegisterPrefabs();
     }
 
-    public GameObject Screen
-    {
-        get { return _screen; }
-    }
-
     public void Execute(string line)
     {
         string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);

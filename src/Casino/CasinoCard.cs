@@ -11,7 +11,7 @@ namespace Casino
     {
         private const string Ranks = "23456789tjqka";
         private const string Suits = "scdh";
-        public const string BackSprite = "back";
+        private const string BackSprite = "back";
 
         public UISprite sprite;
         public Action<CasinoCard, bool> onPress;
@@ -35,11 +35,6 @@ namespace Casino
             return _code;
         }
 
-        public bool IsFaceUp
-        {
-            get { return sprite.spriteName != BackSprite; }
-        }
-
         /// <summary>
         /// Gives the card its code and turns its face up.
         /// </summary>
@@ -59,7 +54,7 @@ namespace Casino
         /// </summary>
         public void FlipCard()
         {
-            sprite.spriteName = IsFaceUp || _code == null ? BackSprite : _code;
+            sprite.spriteName = sprite.spriteName != BackSprite || _code == null ? BackSprite : _code;
         }
 
         public void SetDepth(int depth)

@@ -1,14 +1,10 @@
-// Stand-in for UnityEngine.AudioSource (the Unity engine is not rebuilt here): nothing is heard,
-// the last clip played is kept.
+// Stand-in for UnityEngine.AudioSource (the Unity engine is not rebuilt here): nothing is heard.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-
-        public void PlayOneShot(AudioClip oneShot)
+        public void PlayOneShot(AudioClip clip)
         {
-            clip = oneShot;
         }
     }
 }

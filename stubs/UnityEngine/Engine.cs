@@ -155,6 +155,10 @@ namespace UnityEngine
             prefab._active = true;
         }
 
+        /// <summary>
+        /// Takes the object and its children out of the scene; OnDestroy runs on each behaviour
+        /// that woke.
+        /// </summary>
         internal static void Destroy(Object obj)
         {
             GameObject gameObject = obj as GameObject ?? ((Component)obj).gameObject;
@@ -162,7 +166,11 @@ namespace UnityEngine
             gameObject._active = false;
             foreach (Component c in gameObject.GetComponentsInTree())
             {
-                behaviours.Remove(c as MonoBehaviour);
+                MonoBehaviour behaviour = c as MonoBehaviour;
+                if (behaviour != null && behaviour.awoken && behaviours.Remove(behaviour))
+                {
+                    Call(behaviour, "OnDestroy");
+                }
                 timers.RemoveAll(t => t.target == c);
             }
         }
