@@ -232,7 +232,7 @@ public class Host
     /// key=value words as an SFSObject: a number is an int, a comma list of numbers an int array,
     /// another comma list a string array, anything else a string; "5," is a one-item array.
     /// </summary>
-    public static SFSObject Data(IEnumerable<string> pairs)
+    private static SFSObject Data(IEnumerable<string> pairs)
     {
         SFSObject data = new SFSObject();
         foreach (string pair in pairs)
