@@ -79,6 +79,19 @@ public class SamTests : HostTest
     }
 
     [Fact]
+    public void AResumeAfterTheOwnConfirmedPlayRepaintsOnlyTheCardsLeftAndNoneSelected()
+    {
+        OpenTable();
+        Deal("3s-4s-5s-9h");
+        MyTurn();
+        Run("press 0 0", "press 0 1", "press 0 2", "click SAMGameScene.OnClickPlayButton", "server b-user-action sfsId=1 data=3s-4s-5s");
+        string output = Run("room actor=2 history0=3s-4s-5s history1=5s-5h", "click SAMGameScene.OnApplicationPause false", "show");
+        Assert.Contains("/sam/Cards0: cards=9h\n", output);
+        Assert.Contains("/sam/History1: cards=3s 4s 5s\n", output);
+        Assert.Contains("/sam/History2: cards=5s 5h\n", output);
+    }
+
+    [Fact]
     public void PassSendsTheEmptyActionAndMarksTheSeatOnlyOnThisClientsTurn()
     {
         OpenTable();

@@ -80,7 +80,7 @@ namespace Sam
 				card = this.deckContainerScript.AddBackCard (cardPrefab, OnPressCard);
 			} else {
 				SAMCard samCard = card.GetComponent<SAMCard> ();
-				samCard.FlipBack ();
+				samCard.ResetCard ();
 			}
 			return card;
 		}

@@ -1,4 +1,6 @@
+using System;
 using Sfs2X.Core;
+using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
 
 namespace Sam
@@ -12,8 +14,15 @@ namespace Sam
 		public static void RunMessage (BaseEvent evt, SAMGameScene scene)
 		{
 			ISFSObject data = (ISFSObject)evt.Params ["params"];
-			int localPosition = SAMUserUtils.GetLocalPosition (SAMRoomUtils.GetUser (data.GetInt ("sfsId")));
+			User user = SAMRoomUtils.GetUser (data.GetInt ("sfsId"));
+			int localPosition = SAMUserUtils.GetLocalPosition (user);
 			string cards = data.GetUtfString ("data");
+			if (user.IsItMe && !string.IsNullOrEmpty (cards)) {
+				// The hand kept for repaints loses the cards the server took.
+				string[] played = cards.Split ('-');
+				string[] hand = SAMUserUtils.GetListCardProperty (user).Split ('-');
+				SAMUserUtils.SetListCardProperty (user, string.Join ("-", Array.FindAll (hand, c => Array.IndexOf (played, c) < 0)));
+			}
 			if (string.IsNullOrEmpty (cards)) {
 				scene.AvatarController.ShowFold (localPosition, true);
 			} else if (localPosition == 0 && scene.playedCardFlag) {
