@@ -97,6 +97,9 @@ public class LiengTests : HostTest
         Assert.Contains("/lieng/Cards0: cards=back back back", output);
         Assert.Contains("/lieng/Seat5/Timer", output);
         Assert.Contains("/lieng/Cards0: cards=2c 3c 4c", Run("click LiengGameScene.OnClickFlipCardButton", "show"));
+        Lieng.LiengCardController cards = host.Find<Lieng.LiengCardController>();
+        cards.GetBackCardFromDeck((Lieng.UILiengGrid)cards.GetCardContainer(1));
+        Assert.Contains("/lieng/Cards1: cards=back back~ back~", Run("show"));
     }
 
     [Fact]

@@ -65,7 +65,7 @@ namespace Lieng
             {
                 cardObj.GetComponent<LiengCard>().FlipBack();
             }
-            cardObj.GetComponent<UISprite>().alpha = 1f;
+            cardObj.transform.FindChild("Sprite").GetComponent<UISprite>().alpha = 1f;
             return cardObj;
         }
 
