@@ -445,7 +445,7 @@ namespace Sam
 		public bool SuggestCards ()
 		{
 			List<SAMCard> suggestCardList = SAMBotUtils.getCardList (GetCardList (0), EvalueResult);
-			UnityEngine.Debug.Log ("suggestCardList : " + suggestCardList.Count);
+			UnityEngine.Debug.Log ("suggestCardList : " + (suggestCardList != null ? suggestCardList.Count : 0));
 			if (suggestCardList != null && suggestCardList.Count > 0) {
 				ClearCardSelected ();
 				foreach (SAMCard card in suggestCardList) {
@@ -462,7 +462,7 @@ namespace Sam
 		public bool BotSuggestCards ()
 		{
 			List<SAMCard> suggestCardList = SAMBotUtils.getCardList (GetCardList (0), EvalueResult);
-			UnityEngine.Debug.Log ("suggestCardList : " + suggestCardList.Count);
+			UnityEngine.Debug.Log ("suggestCardList : " + (suggestCardList != null ? suggestCardList.Count : 0));
 			if (suggestCardList != null && suggestCardList.Count > 0) {
 				ClearCardSelected ();
 				foreach (SAMCard card in suggestCardList) {
