@@ -32,8 +32,9 @@ public class TransferItem : MonoBehaviour {
 		{
 			_chipInput.value = "0";
 		}
-		// An empty box was turned into "0" above, so an empty submit parses to 0.
-		_chip = int.Parse(_chipInput.value);
+		// An empty box was turned into "0" above; an amount that is not a number or is too large for
+		// an int also counts as 0.
+		int.TryParse(_chipInput.value, out _chip);
 
 		// The box is cleared before the prompt, so cancelling also loses the typed amount.
 		_chipInput.value = string.Empty;

@@ -41,6 +41,7 @@ public class WaitingBox : MonoBehaviour {
 	public void ShowWaiting(float time){
 		action = null;
 		this.gameObject.SetActive (true);
+		this.CancelInvoke ("TimeOut");
 		this.Invoke ("TimeOut", time);
 	}
 	public void ShowWaiting(float time, Action<Hashtable> action){

@@ -42,6 +42,7 @@ public class ScreenTests : HostTest
     [InlineData("1250", "1250")]
     [InlineData("100", "100")]
     [InlineData("", "0")]
+    [InlineData("99999999999", "0")]
     public void TransferAmountIsRoundedToTheNearestHundredAndNoSendsNothing(string typed, string sent)
     {
         OpenTransferWith(2);
