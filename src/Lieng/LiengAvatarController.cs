@@ -8,17 +8,17 @@ namespace Lieng
     /// </summary>
     public class LiengAvatarController : Casino.CasinoAvatarController
     {
-        GameScene _bcGameScene;
+        GameScene _liengGameScene;
 
         protected override GameScene GameScene
         {
             get
             {
-                if (_bcGameScene == null)
+                if (_liengGameScene == null)
                 {
-                    _bcGameScene = GetComponent<LiengGameScene>();
+                    _liengGameScene = GetComponent<LiengGameScene>();
                 }
-                return _bcGameScene;
+                return _liengGameScene;
             }
         }
         public override int GetCasinoLocalPosition(User user)

@@ -13,14 +13,14 @@ namespace Sam
 		/// The scene is looked up once on first access and cached; the card controller must sit on
 		/// the same GameObject as SAMGameScene or this stays null.
 		/// </summary>
-		private GameScene _tlGameScene;
+		private GameScene _samGameScene;
 		protected override GameScene GameScene
 		{
 			get {
-				if (_tlGameScene == null) {
-					_tlGameScene = GetComponent<SAMGameScene> ();
+				if (_samGameScene == null) {
+					_samGameScene = GetComponent<SAMGameScene> ();
 				}
-				return _tlGameScene;
+				return _samGameScene;
 			}
 		}
 
