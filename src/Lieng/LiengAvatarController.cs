@@ -49,7 +49,6 @@ namespace Lieng
                 else
                 {
                     avatarContainerScipts[LiengUserUtils.GetLocalPosition(nextUser)].StartThinking(remainTime, maxThinkingTime, true, delegate (object thinkingParam) {
-                        LiengGameScene s = (LiengGameScene)GameScene;
                     }, nextUser);
                 }
             }

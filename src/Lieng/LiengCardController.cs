@@ -236,7 +236,6 @@ namespace Lieng
             if (userList != null)
             {
                 int localPosition = 0;
-                int cardIndex = 0;
 
 				for (int i = 0; i < userList.Count; i++)
                 {

@@ -33,7 +33,6 @@ namespace Lieng
         {
 			MusicManager.instance.PlaySound(Casino.CasinoAudioClipName.soundChipMoveToPot);
             _sequence = DOTween.Sequence();
-            float time = 3.0f;
 
             // After a forced completion the tooltip and chip spawn are skipped, but the next-turn
             // setup below still runs so the turn timer and buttons stay in step.
@@ -55,7 +54,6 @@ namespace Lieng
                     liengAvatarController.ShowTooltip(_response.localPosition, LiengLanguage.RAISE + " " + Joker2XUtils.FormatChip (_response.raiseChip));
                 }
 
-                Transform pos = liengGameScene.AvatarController.GetTransform(_response.localPosition);
                 liengChipController.SetActive(_response.localPosition, true);
 				Vector3 chipSpawnPosition = liengAvatarController.GetTransform (_response.localPosition).position;
                 List<Transform> myChipList = liengChipController.GetContainer(_response.localPosition).GenerateChipAt(chipSpawnPosition, _response.raiseChip);

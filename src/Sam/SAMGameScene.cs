@@ -122,8 +122,7 @@ namespace Sam
 
 		private void OnShowCallSam (BaseEvent evt)
 		{
-			GameObject avatar = this.gameObject;
-			SAMAvatarController samAvatar = avatar.GetComponent<SAMAvatarController> ();
+			SAMAvatarController samAvatar = this.gameObject.GetComponent<SAMAvatarController> ();
 
 			// Starts the declaration thinking animation on all avatars.
 			samAvatar.StartThinkingSam (1f, 15f);
@@ -212,9 +211,8 @@ namespace Sam
 
 		public override string TableInfo {
 			get {
-				int roomLevel = Context.GetBetRoomChipByGroup (Context.currentGroupIndex);
-				string infos = "SÂM" + "\n" + Language.BET + ": " + (roomLevel);
-				return infos;
+				int bet = Context.GetBetRoomChipByGroup (Context.currentGroupIndex);
+				return "SÂM" + "\n" + Language.BET + ": " + bet;
 			}
 		}
 
